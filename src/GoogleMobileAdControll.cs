@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; adding it to an object has no effect.
+/// </summary>
+public class GoogleMobileAdControll : MonoBehaviour
+{
+}

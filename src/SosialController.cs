@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class SosialController : MonoBehaviour 
+{
+	public string ScreenshotName = "screenshot.png";
+
+	// Use this for initialization
+	void Start ()
+	 {
+	
+	}
+
+
+	
+	public void OnClick(dfControl control, dfMouseEventArgs mouseEvent){ 
+		
+		print ("111111");
+		
+		ShareScreenshotWithText (string.Empty);
+		
+		
+	}
+	
+	/// <summary>
+	/// On Android a relative screenshot name is written under persistentDataPath, so the share path
+	/// is built there.
+	/// </summary>
+	public void  ShareScreenshotWithText (string text)
+	{
+		string screenShotPath = Application.persistentDataPath + "/" + ScreenshotName;
+		
+		Application.CaptureScreenshot (ScreenshotName);
+		
+		Share (text, screenShotPath, string.Empty, string.Empty);
+	}
+	
+	/// <summary>
+	/// Builds an ACTION_SEND intent with the PNG as EXTRA_STREAM and shareText as EXTRA_TEXT, then
+	/// opens the system chooser titled by subject.
+	/// </summary>
+	public void  Share (string shareText, string imagePath, string url, string subject = "")
+	{
+		AndroidJavaClass intentClass = new AndroidJavaClass ("android.content.Intent");
+		AndroidJavaObject intentObject = new AndroidJavaObject ("android.content.Intent");
+		intentObject.Call<AndroidJavaObject> ("setAction", intentClass.GetStatic<string> ("ACTION_SEND"));
+		
+		AndroidJavaClass uriClass = new AndroidJavaClass ("android.net.Uri");
+
+		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject> ("parse", "file://" + imagePath);
+		intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_STREAM"), uriObject);
+		intentObject.Call<AndroidJavaObject> ("setType", "image/png");
+		intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_TEXT"), shareText);
+		
+		AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject> ("currentActivity");
+		AndroidJavaObject jChooser = intentClass.CallStatic<AndroidJavaObject> ("createChooser", intentObject, subject);
+		currentActivity.Call ("startActivity", jChooser);
+	}
+}
