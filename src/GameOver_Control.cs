@@ -278,8 +278,6 @@ public class GameOver_Control : MonoBehaviour
 				PlayerPrefs.SetFloat("hp", RamboState.HP_RAMBO);
 			}
 			LoadInfo.saveAchievement ();
-			// Stores the current ammo into the slot for the equipped weapon; id 32 falls through
-			// to the last slot here although the shop treats it like 29.
 			if(RamboState.state_sung<=2){
 				RamboState.total_bullet_sungluc = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
@@ -289,7 +287,7 @@ public class GameOver_Control : MonoBehaviour
 			}else if(RamboState.state_sung >=23 && RamboState.state_sung<=25){
 				RamboState.total_bullet_sungngam  = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
-			}else if(RamboState.state_sung==29){
+			}else if(RamboState.state_sung==29 || RamboState.state_sung==32){
 				RamboState.total_bullet_sung_tenlua  = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
 			}else{
@@ -318,7 +316,7 @@ public class GameOver_Control : MonoBehaviour
 			}else if(RamboState.state_sung >=23 && RamboState.state_sung<=25){
 				RamboState.total_bullet_sungngam  = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
-			}else if(RamboState.state_sung==29){
+			}else if(RamboState.state_sung==29 || RamboState.state_sung==32){
 				RamboState.total_bullet_sung_tenlua  = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
 			}else{
@@ -343,7 +341,7 @@ public class GameOver_Control : MonoBehaviour
 			}else if(RamboState.state_sung >=23 && RamboState.state_sung<=25){
 				RamboState.total_bullet_sungngam  = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
-			}else if(RamboState.state_sung==29){
+			}else if(RamboState.state_sung==29 || RamboState.state_sung==32){
 				RamboState.total_bullet_sung_tenlua  = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
 			}else{
@@ -364,7 +362,7 @@ public class GameOver_Control : MonoBehaviour
 			}else if(RamboState.state_sung >=23 && RamboState.state_sung<=25){
 				RamboState.total_bullet_sungngam  = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
-			}else if(RamboState.state_sung==29){
+			}else if(RamboState.state_sung==29 || RamboState.state_sung==32){
 				RamboState.total_bullet_sung_tenlua  = GameObject.Find("Rambo").GetComponent<TouchScreen>().
 					total_bullet;
 			}else{

@@ -63,10 +63,6 @@ public class MenuOnClick : MonoBehaviour {
 			OptionPanel.SetActive(true);
 			MenuPanel.SetActive(false);
 			optionTween.Play();
-			// Opening settings resets quality to 1 each time, so the checkbox branch below always
-			// takes its first arm.
-			RamboState.qualitys = 1;
-			PlayerPrefs.SetInt("qualitys",1);
 			if(RamboState.qualitys == 1){
                 GameObject.Find("Spritehigh").GetComponent<dfSprite>().SpriteName = "checkbox";
                 GameObject.Find("Spritelow").GetComponent<dfSprite>().SpriteName = "tick";
@@ -134,5 +130,6 @@ public class MenuOnClick : MonoBehaviour {
                     }
                 }
             }
+        ConfirmPanel.SetActive(isShowQuit);
 	}
 }

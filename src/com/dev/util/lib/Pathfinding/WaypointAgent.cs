@@ -228,7 +228,7 @@ namespace com.dev.util.lib.Pathfinding
             check_nhap_nhay = false;
             time_nhap_nhay = 0;
             // hp and mang are the working copies. HP and MANG stay as the Inspector values, so
-            // shot() can refill hp from HP after each death.
+            // shot() and head_shot() can refill hp from HP after each death.
             hp = HP;
             mang = MANG;
             // The int overload of Random.Range leaves out the upper bound, so the first appearance
@@ -566,6 +566,7 @@ namespace com.dev.util.lib.Pathfinding
                     // This moves the agent back to the start of its route. It uses path without a
                     // null check, so a kill on an agent with no Path throws here.
                     transform.position = path.waypointList[0].waypointPos;
+                    hp = HP;
                     // Each achievement slot is checked before it is set, so its notice and
                     // PlayerPrefs write happen only once. PlayerPrefs keeps the flag across
                     // sessions.
@@ -650,7 +651,6 @@ namespace com.dev.util.lib.Pathfinding
                         if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                         {
                             AchievementState.achievement[31] = 1;
-                            AchievementState.achievement[27] = 1;
                             PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                             PlayerPrefs.SetInt("stateachievement31", 1);
@@ -820,7 +820,6 @@ namespace com.dev.util.lib.Pathfinding
                     if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                     {
                         AchievementState.achievement[31] = 1;
-                        AchievementState.achievement[27] = 1;
                         PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement31", 1);
@@ -989,7 +988,6 @@ namespace com.dev.util.lib.Pathfinding
                 if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                 {
                     AchievementState.achievement[31] = 1;
-                    AchievementState.achievement[27] = 1;
                     PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement31", 1);
@@ -1154,7 +1152,6 @@ namespace com.dev.util.lib.Pathfinding
                 if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                 {
                     AchievementState.achievement[31] = 1;
-                    AchievementState.achievement[27] = 1;
                     PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement31", 1);
@@ -1336,7 +1333,6 @@ namespace com.dev.util.lib.Pathfinding
                     if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                     {
                         AchievementState.achievement[31] = 1;
-                        AchievementState.achievement[27] = 1;
                         PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement31", 1);
