@@ -173,38 +173,9 @@ public class dfTweenVector3 : MonoBehaviour
 	}
 }
 
-/// <summary>dfTweenVector3 for a Vector2 property.</summary>
+/// <summary>A tween of a Vector2 property: the game only holds one in a field and never plays it.</summary>
 public class dfTweenVector2 : MonoBehaviour
 {
-	public Component Target;
-	public string PropertyName = "";
-	public Vector2 StartValue;
-	public Vector2 EndValue;
-	public float Length = 1f;
-	float elapsed;
-
-	public bool IsPlaying { get; private set; }
-
-	public void Play()
-	{
-		elapsed = 0f;
-		IsPlaying = true;
-		dfTweenTarget.Set(Target, PropertyName, StartValue);
-	}
-
-	public void Stop()
-	{
-		IsPlaying = false;
-	}
-
-	void Update()
-	{
-		if (!IsPlaying) return;
-		elapsed += Time.unscaledDeltaTime;
-		float t = Length > 0f ? Math.Min(1f, elapsed / Length) : 1f;
-		if (t >= 1f) IsPlaying = false;
-		dfTweenTarget.Set(Target, PropertyName, (Vector2)Vector3.Lerp(StartValue, EndValue, t));
-	}
 }
 
 /// <summary>Plays each of its tweens.</summary>
@@ -217,8 +188,6 @@ public class dfTweenGroup : MonoBehaviour
 		foreach (Component c in Tweens)
 		{
 			if (c is dfTweenVector3) ((dfTweenVector3)c).Play();
-			else if (c is dfTweenVector2) ((dfTweenVector2)c).Play();
-			else if (c is dfTweenGroup) ((dfTweenGroup)c).Play();
 		}
 	}
 }
