@@ -89,8 +89,6 @@ namespace UnityEngine
 			Screen.width = 800;
 			Screen.height = 480;
 			RenderSettings.skybox = null;
-			OnePF.OpenIAB.Requests.Clear();
-			OnePF.OpenIAB.Paid.Clear();
 		}
 
 		/// <summary>Appends the line to Log and passes it to Output.</summary>
