@@ -112,10 +112,10 @@ public class TouchScreen : MonoBehaviour {
 		if (RamboState.state_vukhi == RamboState.RAMBO_SUNG && RamboState.bullet > 0) {
 			RamboState.bullet--;
 			GameObject.Find("Cube").GetComponent<Control>().playtiengsung();
-			RaycastHit hit;
-			if (Physics.Raycast(Camera.main.ScreenPointToRay(position), out hit)) {
-				HeadControl head = hit.collider.gameObject.GetComponent<HeadControl>();
-				WaypointAgent agent = hit.collider.gameObject.GetComponent<WaypointAgent>();
+			GameObject target = hitAt(position);
+			if (target != null) {
+				HeadControl head = target.GetComponent<HeadControl>();
+				WaypointAgent agent = target.GetComponent<WaypointAgent>();
 				if (head != null) {
 					if (head.enemy.GetComponent<WaypointBear>() != null) {
 						head.headshotgau();
@@ -129,10 +129,10 @@ public class TouchScreen : MonoBehaviour {
 		} else if (RamboState.state_vukhi == RamboState.RAMBO_LUUDAN && RamboState.number_grenede > 0) {
 			RamboState.number_grenede--;
 			GameObject.Find("ms").GetComponent<MusicControl>().play_nembom();
-			RaycastHit hit;
-			if (Physics.Raycast(Camera.main.ScreenPointToRay(position), out hit)) {
-				HeadControl head = hit.collider.gameObject.GetComponent<HeadControl>();
-				WaypointAgent agent = hit.collider.gameObject.GetComponent<WaypointAgent>();
+			GameObject target = hitAt(position);
+			if (target != null) {
+				HeadControl head = target.GetComponent<HeadControl>();
+				WaypointAgent agent = target.GetComponent<WaypointAgent>();
 				if (head != null) {
 					agent = head.enemy.GetComponent<WaypointAgent>();
 				}
@@ -142,6 +142,15 @@ public class TouchScreen : MonoBehaviour {
 			}
 			RamboState.state_vukhi = RamboState.RAMBO_SUNG;
 		}
+	}
+
+	// What lies under the screen point, or null.
+	GameObject hitAt (Vector3 position) {
+		RaycastHit hit;
+		if (Physics.Raycast(Camera.main.ScreenPointToRay(position), out hit)) {
+			return hit.collider.gameObject;
+		}
+		return null;
 	}
 
 	/// <summary>

@@ -2,7 +2,6 @@
 // real math (left-handed axes: x right, y up, z forward; Euler angles in degrees applied Z, then X,
 // then Y).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -34,11 +33,6 @@ namespace UnityEngine
 		}
 
 		public override int GetHashCode() { return HashCode.Combine(x, y); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-		}
 	}
 
 	public struct Vector3
@@ -117,11 +111,6 @@ namespace UnityEngine
 		}
 
 		public override int GetHashCode() { return HashCode.Combine(x, y, z); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 
 	public struct Quaternion
@@ -276,11 +265,6 @@ namespace UnityEngine
 			Vector3 t = Vector3.Cross(u, v) * 2f;
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
-		}
 	}
 
 	public struct Color
@@ -299,11 +283,6 @@ namespace UnityEngine
 		}
 
 		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 
 	public struct Rect
