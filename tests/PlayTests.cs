@@ -173,6 +173,7 @@ public class PlayTests : PlayTest
 		Assert.Equal(1, AchievementState.achievement[31]);
 		Assert.Equal(0, AchievementState.achievement[27]);
 		Assert.Equal(1, PlayerPrefs.GetInt("stateachievement31", 0));
+		Assert.False(PlayerPrefs.HasKey("stateachievement16"));
 		Assert.Equal(dola + 110 + 40, RamboState.dola);
 		monkey.head_shot();
 		Assert.Equal(dola + 110 + 40 + 110, RamboState.dola);

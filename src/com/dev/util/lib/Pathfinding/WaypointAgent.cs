@@ -616,7 +616,6 @@ namespace com.dev.util.lib.Pathfinding
                         if (AchievementState.achievement[27] == 0 && AchievementState.number_hippo >= 100)
                         {
                             AchievementState.achievement[27] = 1;
-                            PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("60", "击败 100 河马", 2);
                             PlayerPrefs.SetInt("stateachievement27", 1);
                         }
@@ -624,7 +623,6 @@ namespace com.dev.util.lib.Pathfinding
                         {
                             AchievementState.achievement[28] = 1;
                             AchievementState.achievement[27] = 1;
-                            PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("300", "击败 500 河马", 2);
                             PlayerPrefs.SetInt("stateachievement28", 1);
                         }
@@ -632,7 +630,6 @@ namespace com.dev.util.lib.Pathfinding
                         {
                             AchievementState.achievement[29] = 1;
                             AchievementState.achievement[27] = 1;
-                            PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("600", "击败 1000 河马", 2);
                             PlayerPrefs.SetInt("stateachievement29", 1);
                         }
@@ -640,7 +637,6 @@ namespace com.dev.util.lib.Pathfinding
                         {
                             AchievementState.achievement[30] = 1;
                             AchievementState.achievement[27] = 1;
-                            PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("1300", "击败 2000 河马", 2);
                             PlayerPrefs.SetInt("stateachievement30", 1);
                         }
@@ -651,28 +647,24 @@ namespace com.dev.util.lib.Pathfinding
                         if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                         {
                             AchievementState.achievement[31] = 1;
-                            PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                             PlayerPrefs.SetInt("stateachievement31", 1);
                         }
                         if (AchievementState.achievement[32] == 0 && AchievementState.number_monkey >= 500)
                         {
                             AchievementState.achievement[32] = 1;
-                            PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("400", "击败 500 猴子", 2);
                             PlayerPrefs.SetInt("stateachievement32", 1);
                         }
                         if (AchievementState.achievement[33] == 0 && AchievementState.number_monkey >= 1000)
                         {
                             AchievementState.achievement[33] = 1;
-                            PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("950", "击败 1000 猴子", 2);
                             PlayerPrefs.SetInt("stateachievement33", 1);
                         }
                         if (AchievementState.achievement[34] == 0 && AchievementState.number_monkey >= 3000)
                         {
                             AchievementState.achievement[34] = 1;
-                            PlayerPrefs.SetInt("stateachievement16", 1);
                             GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("2500", "击败 3000 猴子", 2);
                             PlayerPrefs.SetInt("stateachievement34", 1);
                         }
@@ -785,7 +777,6 @@ namespace com.dev.util.lib.Pathfinding
                     if (AchievementState.achievement[27] == 0 && AchievementState.number_hippo >= 100)
                     {
                         AchievementState.achievement[27] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("60", "击败 100 河马", 2);
                         PlayerPrefs.SetInt("stateachievement27", 1);
                     }
@@ -793,7 +784,6 @@ namespace com.dev.util.lib.Pathfinding
                     {
                         AchievementState.achievement[28] = 1;
                         AchievementState.achievement[27] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("300", "击败 500 河马", 2);
                         PlayerPrefs.SetInt("stateachievement28", 1);
                     }
@@ -801,7 +791,6 @@ namespace com.dev.util.lib.Pathfinding
                     {
                         AchievementState.achievement[29] = 1;
                         AchievementState.achievement[27] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("600", "击败 1000 河马", 2);
                         PlayerPrefs.SetInt("stateachievement29", 1);
                     }
@@ -809,7 +798,6 @@ namespace com.dev.util.lib.Pathfinding
                     {
                         AchievementState.achievement[30] = 1;
                         AchievementState.achievement[27] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("1300", "击败 2000 河马", 2);
                         PlayerPrefs.SetInt("stateachievement30", 1);
                     }
@@ -820,28 +808,24 @@ namespace com.dev.util.lib.Pathfinding
                     if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                     {
                         AchievementState.achievement[31] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement31", 1);
                     }
                     if (AchievementState.achievement[32] == 0 && AchievementState.number_monkey >= 500)
                     {
                         AchievementState.achievement[32] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("400", "击败 500 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement32", 1);
                     }
                     if (AchievementState.achievement[33] == 0 && AchievementState.number_monkey >= 1000)
                     {
                         AchievementState.achievement[33] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("950", "击败 1000 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement33", 1);
                     }
                     if (AchievementState.achievement[34] == 0 && AchievementState.number_monkey >= 3000)
                     {
                         AchievementState.achievement[34] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("2500", "击败 3000 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement34", 1);
                     }
@@ -953,7 +937,6 @@ namespace com.dev.util.lib.Pathfinding
                 if (AchievementState.achievement[27] == 0 && AchievementState.number_hippo >= 100)
                 {
                     AchievementState.achievement[27] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("60", "击败 100 河马", 2);
                     PlayerPrefs.SetInt("stateachievement27", 1);
                 }
@@ -961,7 +944,6 @@ namespace com.dev.util.lib.Pathfinding
                 {
                     AchievementState.achievement[28] = 1;
                     AchievementState.achievement[27] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("300", "击败 500 河马", 2);
                     PlayerPrefs.SetInt("stateachievement28", 1);
                 }
@@ -969,7 +951,6 @@ namespace com.dev.util.lib.Pathfinding
                 {
                     AchievementState.achievement[29] = 1;
                     AchievementState.achievement[27] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("600", "击败 1000 河马", 2);
                     PlayerPrefs.SetInt("stateachievement29", 1);
                 }
@@ -977,7 +958,6 @@ namespace com.dev.util.lib.Pathfinding
                 {
                     AchievementState.achievement[30] = 1;
                     AchievementState.achievement[27] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("1300", "击败 2000 河马", 2);
                     PlayerPrefs.SetInt("stateachievement30", 1);
                 }
@@ -988,28 +968,24 @@ namespace com.dev.util.lib.Pathfinding
                 if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                 {
                     AchievementState.achievement[31] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement31", 1);
                 }
                 if (AchievementState.achievement[32] == 0 && AchievementState.number_monkey >= 500)
                 {
                     AchievementState.achievement[32] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("400", "击败 500 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement32", 1);
                 }
                 if (AchievementState.achievement[33] == 0 && AchievementState.number_monkey >= 1000)
                 {
                     AchievementState.achievement[33] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("950", "击败 1000 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement33", 1);
                 }
                 if (AchievementState.achievement[34] == 0 && AchievementState.number_monkey >= 3000)
                 {
                     AchievementState.achievement[34] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("2500", "击败 3000 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement34", 1);
                 }
@@ -1117,7 +1093,6 @@ namespace com.dev.util.lib.Pathfinding
                 if (AchievementState.achievement[27] == 0 && AchievementState.number_hippo >= 100)
                 {
                     AchievementState.achievement[27] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("60", "击败 100 河马", 2);
                     PlayerPrefs.SetInt("stateachievement27", 1);
                 }
@@ -1125,7 +1100,6 @@ namespace com.dev.util.lib.Pathfinding
                 {
                     AchievementState.achievement[28] = 1;
                     AchievementState.achievement[27] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("300", "击败 500 河马", 2);
                     PlayerPrefs.SetInt("stateachievement28", 1);
                 }
@@ -1133,7 +1107,6 @@ namespace com.dev.util.lib.Pathfinding
                 {
                     AchievementState.achievement[29] = 1;
                     AchievementState.achievement[27] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("600", "击败 1000 河马", 2);
                     PlayerPrefs.SetInt("stateachievement29", 1);
                 }
@@ -1141,7 +1114,6 @@ namespace com.dev.util.lib.Pathfinding
                 {
                     AchievementState.achievement[30] = 1;
                     AchievementState.achievement[27] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("1300", "击败 2000 河马", 2);
                     PlayerPrefs.SetInt("stateachievement30", 1);
                 }
@@ -1152,28 +1124,24 @@ namespace com.dev.util.lib.Pathfinding
                 if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                 {
                     AchievementState.achievement[31] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement31", 1);
                 }
                 if (AchievementState.achievement[32] == 0 && AchievementState.number_monkey >= 500)
                 {
                     AchievementState.achievement[32] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("400", "击败 500 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement32", 1);
                 }
                 if (AchievementState.achievement[33] == 0 && AchievementState.number_monkey >= 1000)
                 {
                     AchievementState.achievement[33] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("950", "击败 1000 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement33", 1);
                 }
                 if (AchievementState.achievement[34] == 0 && AchievementState.number_monkey >= 3000)
                 {
                     AchievementState.achievement[34] = 1;
-                    PlayerPrefs.SetInt("stateachievement16", 1);
                     GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("2500", "击败 3000 猴子", 2);
                     PlayerPrefs.SetInt("stateachievement34", 1);
                 }
@@ -1298,7 +1266,6 @@ namespace com.dev.util.lib.Pathfinding
                     if (AchievementState.achievement[27] == 0 && AchievementState.number_hippo >= 100)
                     {
                         AchievementState.achievement[27] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("60", "击败 100 河马", 2);
                         PlayerPrefs.SetInt("stateachievement27", 1);
                     }
@@ -1306,7 +1273,6 @@ namespace com.dev.util.lib.Pathfinding
                     {
                         AchievementState.achievement[28] = 1;
                         AchievementState.achievement[27] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("300", "击败 500 河马", 2);
                         PlayerPrefs.SetInt("stateachievement28", 1);
                     }
@@ -1314,7 +1280,6 @@ namespace com.dev.util.lib.Pathfinding
                     {
                         AchievementState.achievement[29] = 1;
                         AchievementState.achievement[27] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("600", "击败 1000 河马", 2);
                         PlayerPrefs.SetInt("stateachievement29", 1);
                     }
@@ -1322,7 +1287,6 @@ namespace com.dev.util.lib.Pathfinding
                     {
                         AchievementState.achievement[30] = 1;
                         AchievementState.achievement[27] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("1300", "击败 2000 河马", 2);
                         PlayerPrefs.SetInt("stateachievement30", 1);
                     }
@@ -1333,28 +1297,24 @@ namespace com.dev.util.lib.Pathfinding
                     if (AchievementState.achievement[31] == 0 && AchievementState.number_monkey >= 100)
                     {
                         AchievementState.achievement[31] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("40", "击败 10 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement31", 1);
                     }
                     if (AchievementState.achievement[32] == 0 && AchievementState.number_monkey >= 500)
                     {
                         AchievementState.achievement[32] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("400", "击败 500 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement32", 1);
                     }
                     if (AchievementState.achievement[33] == 0 && AchievementState.number_monkey >= 1000)
                     {
                         AchievementState.achievement[33] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("950", "击败 1000 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement33", 1);
                     }
                     if (AchievementState.achievement[34] == 0 && AchievementState.number_monkey >= 3000)
                     {
                         AchievementState.achievement[34] = 1;
-                        PlayerPrefs.SetInt("stateachievement16", 1);
                         GameObject.Find("Achievement").GetComponent<Achievement_Gameplay>().thongbao("2500", "击败 3000 猴子", 2);
                         PlayerPrefs.SetInt("stateachievement34", 1);
                     }
