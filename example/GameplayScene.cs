@@ -180,7 +180,7 @@ public static partial class Scenes
 		Label("MissionNumber", hud, 50, 60, "0");
 		Sprite("RoundNumber", hud, 380, 60, "1").gameObject.AddComponent<RoundNumberControl>();
 
-		// the tutorial (its Start marks the tutorial done and removes it)
+		// the tutorial: its steps run until the tutorial is done; after that its Start removes it
 		GameObject tutorial = Build.Obj("Tutorial", hud);
 		TutorialControl tut = tutorial.AddComponent<TutorialControl>();
 		tut.bantay = Sprite("bantay", tutorial, 0, 0, "hand").gameObject;

@@ -146,8 +146,8 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 						}
 					}
 					// Example: stages 1-3 cleared gives z = 3, which selects stage 4. If all ten
-					// are cleared, z = 10, one past mapLock.
-					mapSilde.selectedIndex = z;
+					// are cleared, z = 10, and the last stage is selected.
+					mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 					// The City sprites are assigned out of their numeric order.
 					btn0.BackgroundSprite = "City_10";
 					btn1.BackgroundSprite = "City_9";
@@ -178,7 +178,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 							}
 						}
 					}
-					mapSilde.selectedIndex = z;
+					mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 					btn0.BackgroundSprite = "Jungle_1";
 					btn1.BackgroundSprite = "Jungle_2";
 					btn2.BackgroundSprite = "Jungle_3";
@@ -208,7 +208,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 							}
 						}
 					}
-					mapSilde.selectedIndex = z;
+					mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 					btn0.BackgroundSprite = "Park_1";
 					btn1.BackgroundSprite = "Park_2";
 					btn2.BackgroundSprite = "Park_3";
@@ -238,7 +238,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 							}
 						}
 					}
-					mapSilde.selectedIndex = z;
+					mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 					btn0.BackgroundSprite = "Garage_1";
 					btn1.BackgroundSprite = "Garage_2";
 					btn2.BackgroundSprite = "Garage_3";
@@ -269,7 +269,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 						}
 					}
 					// Region 4 reuses the Garage sprites.
-					mapSilde.selectedIndex = z;
+					mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 					btn0.BackgroundSprite = "Garage_1";
 					btn1.BackgroundSprite = "Garage_2";
 					btn2.BackgroundSprite = "Garage_3";
@@ -314,9 +314,8 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 	}
 	public void NextMapClick(){
 		GameObject.Find("Click").GetComponent<SoundClick>().play();
-		// This clamps at mapLock rather than wrapping around. An index set above mapLock, for
-		// example z = 10, is still increased.
-		if(mapSilde.selectedIndex == mapLock)
+		// This clamps at mapLock rather than wrapping around.
+		if(mapSilde.selectedIndex >= mapLock)
 		{
 			mapSilde.selectedIndex = mapLock;
 		}
@@ -406,10 +405,11 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 	}
 	public void ChooseStateButtonClick(){
 		GameObject.Find("Click").GetComponent<SoundClick>().play();
-		// The button only reacts when the last touch from Update lies inside this fixed
-		// screen-pixel rectangle. The touch is updated only on Android, so elsewhere it stays at
-		// its default position (0,0) and this check fails.
-		if(touch.position.x <= 521 & touch.position.x >= 275 & touch.position.y <= 345 & touch.position.y >= 158){
+		// The button only reacts when the last touch from Update (the mouse elsewhere than on
+		// Android) lies inside this rectangle of an 800x480 screen, scaled to the real screen.
+		Vector2 p = Application.platform == RuntimePlatform.Android ? touch.position : input;
+		p = new Vector2(p.x * 800 / Screen.width, p.y * 480 / Screen.height);
+		if(p.x <= 521 & p.x >= 275 & p.y <= 345 & p.y >= 158){
 		
 			labelMission.IsVisible = true;
 			ChooseStatePanel.SetActive (false);
@@ -433,7 +433,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 						}
 					}
 				}
-				mapSilde.selectedIndex = z;
+				mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 				// Stores the region so that ChooseMapButtonClick and a later continue use it.
 				RamboState.state_continue = 0;
 				btn0.BackgroundSprite = "City_10";
@@ -464,7 +464,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 						}
 					}
 				}
-				mapSilde.selectedIndex = z;
+				mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 				RamboState.state_continue = 1;
 				btn0.BackgroundSprite = "Jungle_1";
 				btn1.BackgroundSprite = "Jungle_2";
@@ -494,7 +494,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 						}
 					}
 				}
-				mapSilde.selectedIndex = z;
+				mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 				RamboState.state_continue = 2;
 				btn0.BackgroundSprite = "Park_1";
 				btn1.BackgroundSprite = "Park_2";
@@ -524,7 +524,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 						}
 					}
 				}
-				mapSilde.selectedIndex = z;
+				mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 				RamboState.state_continue = 3;
 				btn0.BackgroundSprite = "Garage_1";
 				btn1.BackgroundSprite = "Garage_2";
@@ -554,7 +554,7 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 						}
 					}
 				}
-				mapSilde.selectedIndex = z;
+				mapSilde.selectedIndex = z > mapLock ? mapLock : z;
 				RamboState.state_continue = 4;
 				btn0.BackgroundSprite = "Garage_1";
 				btn1.BackgroundSprite = "Garage_2";
@@ -605,9 +605,9 @@ public class ChooseMapButtonScripts : MonoBehaviour  {
 		{
 			mapIndex = mapSilde.selectedIndex;
 		}
-		if (Application.platform == RuntimePlatform.Android)
+		// GetTouch(0) throws when no finger is down, so the last touch is kept until the next one.
+		if (Application.platform == RuntimePlatform.Android && Input.touchCount > 0)
 		{
-			// GetTouch(0) throws when no finger is down, so this line expects a touch every frame.
 			touch = Input.GetTouch (0);
 		}
 	}

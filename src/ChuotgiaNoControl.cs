@@ -23,9 +23,8 @@ public class ChuotgiaNoControl : MonoBehaviour {
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 		}
 		time_xoa = time_xoa + Time.deltaTime;
-		// This runs after the check above, so for frames below y = 1 the collider is switched on
-		// again in the same frame.
-		if(time_xoa>1){
+		// Until then, after its first second, the collider is on.
+		if(time_xoa>1 && transform.position.y >= 1){
 			gameObject.GetComponent<BoxCollider>().enabled = true;
 		}
 		if(time_xoa>4){

@@ -117,10 +117,11 @@ public class Control : MonoBehaviour {
 	
 	void Update () 
 	{
-		if(Input.GetKey(KeyCode.Escape) && RamboState.Game_state == RamboState.GAME_PLAY)
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Pausing is refused while check_iab is set or a SaveMe or BuyBullet object exists.
-			if(!RamboState.check_iab && GameObject.Find("SaveMe") == null && GameObject.Find("BuyBullet") == null)
+			// Pausing is refused while check_iab is set or a SaveMe or BuyBullet object exists;
+			// a press while paused resumes.
+			if(RamboState.Game_state == RamboState.GAME_PLAY && !RamboState.check_iab && GameObject.Find("SaveMe") == null && GameObject.Find("BuyBullet") == null)
 			{
 				RamboState.Game_state=RamboState.GAME_PAUSE;
 				Time.timeScale=0;

@@ -28,6 +28,7 @@ public class EnemyBearScrip : MonoBehaviour
     private Animator ani;
     public GameObject vongtron;
     private float time_delay_gun;
+    private int time_leave;
 
     void Start()
     {
@@ -37,6 +38,7 @@ public class EnemyBearScrip : MonoBehaviour
         timeAttack = TIME_ATTACK;
         timeShot = 0;
         time_delay_gun = 0;
+        time_leave = Random.Range(9, 13);
     }
 
     // Update is called once per frame
@@ -105,11 +107,12 @@ public class EnemyBearScrip : MonoBehaviour
 
             }
 
-            // A new random threshold is drawn each frame; the int overload of Random.Range
-            // excludes 13, so each frame compares against 9 to 12.
-            if (time_delay_gun > Random.Range(9, 13))
+            // The threshold is drawn once per stay; the int overload of Random.Range excludes 13,
+            // so it is 9 to 12.
+            if (time_delay_gun > time_leave)
             {
                 time_delay_gun = 0;
+                time_leave = Random.Range(9, 13);
                 ani.SetBool("shot", false);
                 ani.SetBool("chay", true);
                 timeAttack = TIME_ATTACK;

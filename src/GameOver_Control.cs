@@ -253,11 +253,6 @@ public class GameOver_Control : MonoBehaviour
 		{
 			AutoFade.LoadLevel("Achievement",0.8f, 0.8f, Color.black);
 		}
-		// The click sound already played above, so this press plays it twice.
-		if (control.name == "Bt_rank")
-        {
-			GameObject.Find("Cube").GetComponent<Control>().play_click();
-        }
         if (control.name == "Bt_menu")
         {
 		

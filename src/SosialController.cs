@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class SosialController : MonoBehaviour 
 {
@@ -23,20 +24,30 @@ public class SosialController : MonoBehaviour
 	
 	/// <summary>
 	/// On Android a relative screenshot name is written under persistentDataPath, so the share path
-	/// is built there.
+	/// is built there. The screenshot is written at the end of the frame, so the share waits for
+	/// the new file.
 	/// </summary>
 	public void  ShareScreenshotWithText (string text)
 	{
 		string screenShotPath = Application.persistentDataPath + "/" + ScreenshotName;
-		
+		System.IO.File.Delete (screenShotPath);
 		Application.CaptureScreenshot (ScreenshotName);
 		
+		StartCoroutine (ShareWhenWritten (text, screenShotPath));
+	}
+	
+	IEnumerator ShareWhenWritten (string text, string screenShotPath)
+	{
+		while (!System.IO.File.Exists (screenShotPath))
+		{
+			yield return null;
+		}
 		Share (text, screenShotPath, string.Empty, string.Empty);
 	}
 	
 	/// <summary>
 	/// Builds an ACTION_SEND intent with the PNG as EXTRA_STREAM and shareText as EXTRA_TEXT, then
-	/// opens the system chooser titled by subject.
+	/// opens the system chooser titled by subject, then releases the Java objects.
 	/// </summary>
 	public void  Share (string shareText, string imagePath, string url, string subject = "")
 	{
@@ -55,5 +66,12 @@ public class SosialController : MonoBehaviour
 		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject> ("currentActivity");
 		AndroidJavaObject jChooser = intentClass.CallStatic<AndroidJavaObject> ("createChooser", intentObject, subject);
 		currentActivity.Call ("startActivity", jChooser);
+		jChooser.Dispose ();
+		currentActivity.Dispose ();
+		unity.Dispose ();
+		uriObject.Dispose ();
+		uriClass.Dispose ();
+		intentObject.Dispose ();
+		intentClass.Dispose ();
 	}
 }

@@ -68,7 +68,10 @@ public class TouchScreen : MonoBehaviour {
 
 		if (check_shield) {
 			time_check_shield -= Time.deltaTime;
-			GameObject.Find("timesheild").GetComponent<dfLabel>().Text = (int)time_check_shield + "";
+			// The label is gone with the HUD once the round has ended.
+			if (GameObject.Find("timesheild") != null) {
+				GameObject.Find("timesheild").GetComponent<dfLabel>().Text = (int)time_check_shield + "";
+			}
 			if (time_check_shield <= 0) {
 				check_shield = false;
 			}
@@ -92,7 +95,8 @@ public class TouchScreen : MonoBehaviour {
 				RamboState.Game_state = RamboState.GAME_OVER;
 				GameObject.Find("Cube").GetComponent<Control>().play_nhanvatchet();
 				GameObject.Find("Cube").GetComponent<Control>().play_nhacthua();
-			} else if (FindObjectsOfType(typeof(WaypointAgent)).Length == 0 && FindObjectsOfType(typeof(WaypointBear)).Length == 0) {
+			} else if (GameObject.Find("Tutorial") == null && FindObjectsOfType(typeof(WaypointAgent)).Length == 0 && FindObjectsOfType(typeof(WaypointBear)).Length == 0) {
+				// Not in the tutorial: its wave ends with the tutorial, which then starts the level itself.
 				// Stars: 3 with no life lost, 2 with at least half left, else 1.
 				float max_hp = GetComponent<Clothers>().max_hprambo;
 				if (RamboState.hp_rambo >= max_hp) {
@@ -141,6 +145,10 @@ public class TouchScreen : MonoBehaviour {
 				}
 			}
 			RamboState.state_vukhi = RamboState.RAMBO_SUNG;
+			// The tutorial's throwing step (33) is done with the throw; the shield step follows.
+			if (RamboState.check_huongdan == 0 && GameObject.Find("Tutorial").GetComponent<TutorialControl>().state == 33) {
+				GameObject.Find("Tutorial").GetComponent<TutorialControl>().state = 4;
+			}
 		}
 	}
 

@@ -14,7 +14,6 @@ public class TutorialControl : MonoBehaviour {
 	bool check;
 	// Use this for initialization
 	void Start () {
-		RamboState.check_huongdan = 1; 
 		check = false;
 		time = 0;
 		time2 =0;

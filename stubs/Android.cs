@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	/// <summary>A Java object. Call/GetStatic/CallStatic write "android NAME.METHOD(ARGS)"; a void Call
 	/// writes "android METHOD ARGS" (e.g. "android startActivity Intent.createChooser").</summary>
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		/// <summary>Short name shown in the log: the class name without its package, or the call that made it.</summary>
 		internal string label;
@@ -67,6 +67,11 @@ namespace UnityEngine
 			string field = label + "." + fieldName;
 			Engine.Write("android " + field);
 			return Result<ReturnType>(field);
+		}
+
+		/// <summary>Releases the Java reference; without a device there is none to release.</summary>
+		public void Dispose()
+		{
 		}
 
 		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)

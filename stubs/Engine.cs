@@ -34,6 +34,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 		static readonly List<AsyncOperation> asyncLoads = new List<AsyncOperation>();
+		static readonly List<Action> endOfFrame = new List<Action>();
 		static readonly HashSet<string> reported = new HashSet<string>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static bool building;
@@ -68,6 +69,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			destroys.Clear();
 			asyncLoads.Clear();
+			endOfFrame.Clear();
 			reported.Clear();
 			building = false;
 			pendingLoad = null;
@@ -179,12 +181,20 @@ namespace UnityEngine
 			Broadcast("Update");
 			RunCoroutines();
 			Broadcast("OnGUI");
+			foreach (Action a in endOfFrame.ToArray()) a();
+			endOfFrame.Clear();
 			RunDestroys();
 			RunLoad();
 
 			touching = false;
 			keys.Clear();
 			guiPressed.Clear();
+		}
+
+		/// <summary>Runs the action at the end of this frame, after OnGUI.</summary>
+		internal static void AtEndOfFrame(Action action)
+		{
+			endOfFrame.Add(action);
 		}
 
 		/// <summary>Runs n frames.</summary>

@@ -105,9 +105,10 @@ namespace UnityEngine
 			get { return RuntimePlatform.Android; }
 		}
 
+		/// <summary>The data folder, made if missing, as on a device.</summary>
 		public static string persistentDataPath
 		{
-			get { return Engine.DataPath; }
+			get { Directory.CreateDirectory(Engine.DataPath); return Engine.DataPath; }
 		}
 
 		/// <summary>Writes "quit" and sets Engine.QuitRequested.</summary>
@@ -123,14 +124,18 @@ namespace UnityEngine
 			Engine.Write("open url " + url);
 		}
 
-		/// <summary>Writes a blank 1x1 PNG at persistentDataPath/filename and "screenshot PATH".</summary>
+		/// <summary>At the end of the frame, as Unity does, writes a blank 1x1 PNG at persistentDataPath/filename
+		/// and "screenshot PATH".</summary>
 		public static void CaptureScreenshot(string filename)
 		{
 			string path = persistentDataPath + "/" + filename;
-			string dir = Path.GetDirectoryName(path);
-			if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
-			File.WriteAllBytes(path, BlankPng());
-			Engine.Write("screenshot " + path);
+			Engine.AtEndOfFrame(() =>
+			{
+				string dir = Path.GetDirectoryName(path);
+				if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
+				File.WriteAllBytes(path, BlankPng());
+				Engine.Write("screenshot " + path);
+			});
 		}
 
 		/// <summary>A valid PNG of one white opaque pixel.</summary>

@@ -104,7 +104,7 @@ public class EndTests : PlayTest
 		Assert.Equal(1, PlayerPrefs.GetInt("stateachievement41", 0));
 		Assert.Equal(-1000f, Get<dfPanel>("Recom").RelativePosition.x);
 		Run("click Bt_rank");
-		Assert.Equal(2, Count("sound click"));
+		Assert.Equal(1, Count("sound click"));
 		Run("click Bt_menu", "frames 60");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Play(1);
@@ -257,6 +257,8 @@ public class EndTests : PlayTest
 		mouse.head_shot();
 		Assert.NotNull(Get("chuotgia"));
 		Run("frames 40");
+		Assert.True(Get("than").activeSelf);
+		Assert.False(Get<BoxCollider>("chuotgia").enabled);
 		Assert.Null(Get("vodan"));
 		Assert.NotEqual(flash, Get("hieuungnongsung").transform.rotation.eulerAngles.z);
 		Assert.NotEqual(frame, Get<dfSprite>("khungmau").Opacity);

@@ -11,6 +11,7 @@ public class MapTests : GameTest
 		RamboState.state_level1[1] = 1;
 		Engine.LoadScene("ChooseMap");
 		Run("frames 1", "tap Region1", "click Region1");
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("exception"));
 		Assert.True(Get("ChooseMapPanel").activeSelf);
 		Assert.False(Get("ChooseStatePanel").activeSelf);
 		Assert.Equal(2, Get<dfCoverflow>("MapSlide").selectedIndex);
@@ -18,6 +19,17 @@ public class MapTests : GameTest
 		Run("click 2", "frames 60");
 		Assert.Equal(3, RamboState.level);
 		Assert.Equal("Story", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void A_region_with_all_ten_stages_cleared_opens_at_its_last_stage()
+	{
+		for (int i = 0; i < 10; i++) RamboState.state_level1[i] = 1;
+		Engine.LoadScene("ChooseMap");
+		Run("frames 1", "tap Region1", "click Region1");
+		Assert.Equal(9, Get<dfCoverflow>("MapSlide").selectedIndex);
+		Run("click 9", "frames 60");
+		Assert.Equal(10, RamboState.level);
 	}
 
 	[Fact]

@@ -147,10 +147,12 @@ public class MenuTests : GameTest
 	[Fact]
 	public void Share_takes_a_screenshot_and_opens_the_android_chooser_with_it()
 	{
+		File.WriteAllText(Path.Combine(data, "screenshot.png"), "the last share's");
 		Engine.LoadScene("Menu");
-		Run("frames 1", "click Button Share");
-		Assert.True(File.Exists(Path.Combine(data, "screenshot.png")));
+		Run("frames 1", "click Button Share", "frames 1");
+		Assert.NotEqual("the last share's", File.ReadAllText(Path.Combine(data, "screenshot.png")));
 		Assert.Contains(Engine.Log, l => l.StartsWith("android startActivity"));
-		Assert.Contains(Engine.Log, l => l.Contains("file://" + data + "/screenshot.png"));
+		int written = Engine.Log.IndexOf("screenshot " + data + "/screenshot.png");
+		Assert.InRange(written, 0, Engine.Log.FindIndex(l => l.Contains("file://" + data + "/screenshot.png")));
 	}
 }

@@ -303,13 +303,29 @@ public class PlayTests : PlayTest
 	}
 
 	[Fact]
-	public void The_tutorial_marks_itself_done_and_goes_while_the_first_level_plays_the_tutorial_wave()
+	public void The_first_play_leads_through_the_tutorial_steps_then_marks_it_done_and_starts_the_level()
 	{
+		RamboState.level = 1;
 		Engine.LoadScene("Gameplay");
 		Run("frames 2");
-		Assert.Equal(1, RamboState.check_huongdan);
-		Assert.Null(Get("Tutorial"));
-		Assert.NotNull(Get("Dich11"));
+		TutorialControl tutorial = Get<TutorialControl>("Tutorial");
+		Assert.Null(Get("IconMission"));
 		Assert.NotNull(Get("Enemy_hama13"));
+		Run("frames 90");
+		Assert.Equal("轻点屏幕射击", Text("text"));
+		foreach (WaypointAgent target in Agents().Where(a => a.name == "Dich14" || a.name == "Dich11"))
+			while (target) { target.head_shot(); Run("frames 1"); }
+		Run("frames 1", "click sungsang", "frames 1", "click luudan");
+		Assert.Equal(33, tutorial.state);
+		Run("tap 400 240", "click Bt_sheild", "click Bt_vip", "frames 130");
+		Assert.Equal(RamboState.GAME_PLAY, RamboState.Game_state);
+		Run("click Bt_jump");
+		Assert.Equal(7, tutorial.state);
+		Run("frames 200");
+		Assert.Equal(1, PlayerPrefs.GetInt("huongdan", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("stateachievement36", 0));
+		Assert.Equal(0, RamboState.state_level1[0]);
+		Assert.Null(Get("Tutorial"));
+		Assert.NotNull(Get("Enemy1_1"));
 	}
 }

@@ -439,9 +439,11 @@ namespace com.dev.util.lib.Pathfinding
                                 checkMove = true;
                                 velocity = (path.waypointList[currentWaypoint].waypointPos - this.transform.position).normalized * speed * Time.deltaTime;
                                 transform.position += velocity;
-                                // Unlike the looping branch, this path has no zero-velocity guard
-                                // before LookRotation.
-                                transform.rotation = Quaternion.LookRotation(velocity); //rotate to the direction it's heading
+                                // As in the looping branch, a zero velocity keeps the current facing.
+                                if (velocity != Vector3.zero)
+                                {
+                                    transform.rotation = Quaternion.LookRotation(velocity); //rotate to the direction it's heading
+                                }
                                 ani.SetBool("ban", false);
 
                                 int a = UnityEngine.Random.Range(0, 10);
