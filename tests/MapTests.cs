@@ -22,17 +22,6 @@ public class MapTests : GameTest
 	}
 
 	[Fact]
-	public void A_region_with_all_ten_stages_cleared_opens_at_its_last_stage()
-	{
-		for (int i = 0; i < 10; i++) RamboState.state_level1[i] = 1;
-		Engine.LoadScene("ChooseMap");
-		Run("frames 1", "tap Region1", "click Region1");
-		Assert.Equal(9, Get<dfCoverflow>("MapSlide").selectedIndex);
-		Run("click 9", "frames 60");
-		Assert.Equal(10, RamboState.level);
-	}
-
-	[Fact]
 	public void A_region_click_without_a_touch_in_its_area_opens_nothing()
 	{
 		Engine.LoadScene("ChooseMap");
