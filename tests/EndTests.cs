@@ -3,7 +3,7 @@ using com.dev.util.lib.Pathfinding;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15, 18-20, 22 and 23: the end and pause screens, the bomb, pick-ups, sounds, effects and saved progress.</summary>
+/// <summary>The end and pause screens, the bomb, pick-ups, sounds, effects and saved progress.</summary>
 public class EndTests : PlayTest
 {
 	static void Lose()

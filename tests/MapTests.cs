@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4-9: region and stage choice, the stars, the level pickers, the story, loading and the shop.</summary>
+/// <summary>Region and stage choice, the stars, the level pickers, the story, loading and the shop.</summary>
 public class MapTests : GameTest
 {
 	[Fact]

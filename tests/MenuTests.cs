@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-3 and 21: the menu, the quit prompt, the mode screen and sharing; the comma rule they show money with.</summary>
+/// <summary>The menu, the quit prompt, the mode screen and sharing; the comma rule they show money with.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

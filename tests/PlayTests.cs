@@ -3,7 +3,7 @@ using com.dev.util.lib.Pathfinding;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10-14, 16 and 17: a level's set-up, its enemies, shooting, the HUD, enemy fire, pausing and the tutorial.</summary>
+/// <summary>A level's set-up, its enemies, shooting, the HUD, enemy fire, pausing and the tutorial.</summary>
 public class PlayTests : PlayTest
 {
 	[Fact]
