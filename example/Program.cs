@@ -27,7 +27,7 @@ public static class Program
 }
 
 /// <summary>
-/// The typed commands, one a line, as the player gives them (see shared/DESIGN.md, "The host").
+/// The typed commands, one a line, as the player gives them (listed in README.md, "Start the game").
 /// Host lines (show, prefs, errors) go to Engine.Output only, not to Engine.Log.
 /// </summary>
 public static class Host
